@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+namespace Martial_Mod
+{
+    public class 添加粒子:MonoBehaviour
+    {
+        public GameObject copy;
+        public Vector3 scale;
+        public Color color;
+        private void Start()
+        {
+            GameObject Pointgavity = new GameObject("poolp");
+            Pointgavity.transform.SetParent(transform);
+            foreach (var o in copy.GetComponentsInChildren<ParticleSystemRenderer>())
+            {
+                GameObject No1 = UnityEngine.Object.Instantiate(o.gameObject, transform.position, transform.rotation, Pointgavity.transform);
+                No1.transform.localScale = this.scale;
+                No1.GetComponentInChildren<ParticleSystem>().loop = true;
+                No1.GetComponentInChildren<ParticleSystem>().startColor = color;
+            }
+        }
+    }
+}
