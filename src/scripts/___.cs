@@ -367,7 +367,6 @@ namespace Martial_Mod
                 Renderer[] renderer = gameObject.GetComponentsInChildren<Renderer>();
                 foreach (var i in renderer)
                 {
-                    i.material = material;
                     List<Material> list = new List<Material>();
                     int o = 0;
                     foreach (var e in i.materials)
