@@ -45,7 +45,7 @@ namespace Martial_Mod
 				(GameObject)SLMALoader.SDic["moves"]["BallAndChain_Jump"],
 				true, HideFlags.DontSave, null, 529478, true
 			));
-			gameObjects.Add("弹反刀".GetObject());
+			gameObjects.Add("刀弹反".GetObject());
 			gameObjects.Add((GameObject)SLMALoader.SDic["moves"]["Chukonu_Walk"]);
 			gameObjects.Add(
 			(GameObject)SLMALoader.SDic["moves"]["ProjectileDodge_Painter"]
