@@ -17,7 +17,7 @@ public class SLMALoader
     {
         if (instance != null) return instance;
         var db = DM.ContentDatabase.Instance().LandfallContentDatabase;
-        Dictionary<string, object> ByName(IEnumerable<Object> assets) => assets.GroupBy(a => a.name).ToDictionary(g => g.Key, g => (object)g.First());
+        Dictionary<string, object> ByName(IEnumerable<Object> assets) => assets.ToDictionary(a => a.name, a => (object)a);
         SDic = new Dictionary<string, Dictionary<string, object>>
         {
             ["blueprints"] = ByName(db.Units), ["weapons"] = ByName(db.Weapons), ["moves"] = ByName(db.CombatMoves),

@@ -21,7 +21,7 @@ static class Game
     }
 
     public static UnitBlueprint Blueprint(string name) => Faction.Units.Single(u => u.name == name);
-    public static Unit Spawn(UnitBlueprint blueprint) => blueprint.Spawn(Vector3.zero).GetComponent<Unit>();
+    public static Unit Spawn(UnitBlueprint blueprint) => blueprint.Spawn(new Vector3()).GetComponent<Unit>();
     public static T Asset<T>(string category, string name) => (T)SLMALoader.SDic[category][name];
 
     public static void Run(float seconds)
