@@ -179,6 +179,7 @@ namespace UnityEngine
 
         public Transform parent => parent_;
         public Transform root => parent_ == null ? this : parent_.root;
+        public bool IsChildOf(Transform p) => this == p || (parent_ != null && parent_.IsChildOf(p));
 
         public Vector3 position
         {

@@ -74,18 +74,19 @@ public class PartsTests
     }
 
     [Fact]
-    public void 流光TrailsTheBlueprintsWeaponsWhileSwinging()
+    public void 流光TrailsEachSpawnedUnitsWeaponsWhileSwinging()
     {
         var unit = SLMATool.CreateUnit("流光", null, faction, null);
         unit.RightWeapon = "流光剑".AddObject(Game.Asset<GameObject>("weapons", "KingSword"));
         unit.LeftWeapon = "流光拳".AddObject(Game.Asset<GameObject>("weapons", "Leg_Boxer"));
         unit.RightWeapon.AddComponent<流光>();
-        var first = Game.Spawn(unit);
+        var first = Game.Spawn(unit).GetComponent<HoldingHandler>();
+        var hands = Game.Spawn(unit).GetComponent<HoldingHandler>();
+        var sword = hands.rightObject;
         PlayerLoop.Frame();
-        Object.Destroy(first.gameObject);
-        Assert.Equal(1.6f, unit.LeftWeapon.GetComponent<TrailRenderer>().startWidth);
-        var sword = Game.Spawn(unit).GetComponent<HoldingHandler>().rightObject;
-        PlayerLoop.Frame();
+        Assert.Equal((0, 1, 1, 1), (unit.RightWeapon.GetComponentsInChildren<TrailRenderer>().Length, first.rightObject.GetComponentsInChildren<TrailRenderer>().Length,
+            sword.GetComponentsInChildren<TrailRenderer>().Length, hands.leftObject.GetComponentsInChildren<TrailRenderer>().Length));
+        Assert.Equal(1.6f, hands.leftObject.GetComponent<TrailRenderer>().startWidth);
         Assert.False(sword.GetComponent<TrailRenderer>().emitting);
         sword.GetComponentInChildren<MeleeWeapon>().isSwinging = true;
         PlayerLoop.Frame();
@@ -97,13 +98,17 @@ public class PartsTests
     {
         var holder = new GameObject("holder");
         var particles = holder.AddComponent<添加粒子>();
-        particles.copy = Game.Asset<GameObject>("explosions", "E_Storm_Thor");
+        particles.copy = Copy("explosions", "E_Storm_Thor");
+        var layer = particles.copy.GetComponentInChildren<ParticleSystem>().transform;
+        Object.Instantiate(layer.gameObject).transform.SetParent(layer);
         particles.color = new Color(1, 0, 0);
         particles.scale = new Vector3(2, 2, 2);
         PlayerLoop.Frame();
-        var copy = holder.GetComponentsInChildren<ParticleSystem>().Single();
-        Assert.Equal((true, new Color(1, 0, 0), new Vector3(2, 2, 2)), (copy.loop, copy.startColor, copy.transform.localScale));
-        Assert.False(particles.copy.GetComponentInChildren<ParticleSystem>().loop);
+        var copies = holder.GetComponentsInChildren<ParticleSystem>();
+        Assert.Equal(2, copies.Length);
+        Assert.All(copies, copy => Assert.Equal((true, new Color(1, 0, 0)), (copy.loop, copy.startColor)));
+        Assert.Equal((new Vector3(2, 2, 2), Vector3.one, copies[0].transform), (copies[0].transform.localScale, copies[1].transform.localScale, copies[1].transform.parent));
+        Assert.False(layer.GetComponent<ParticleSystem>().loop);
     }
 
     [Fact]

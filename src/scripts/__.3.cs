@@ -13,8 +13,8 @@ namespace Martial_Mod
             self = this.transform.root.GetComponent<Unit>();
             Material material = new Material((Material)SLMALoader.SDic["materials"]["M_viking_ice_Transparent"]);
             material.color= new Color(0.6f, 0.6f,0.6f,0.76f);
-            addtrail(self.unitBlueprint.RightWeapon,1.6f, 0.01f, new Material[] { material });
-            addtrail(self.unitBlueprint.LeftWeapon, 1.6f, 0.01f, new Material[] { material }); 
+            addtrail(self.GetComponent<HoldingHandler>().rightObject,1.6f, 0.01f, new Material[] { material });
+            addtrail(self.GetComponent<HoldingHandler>().leftObject, 1.6f, 0.01f, new Material[] { material }); 
         }
 
         private void Update()

@@ -14,10 +14,14 @@ namespace Martial_Mod
             Pointgavity.transform.SetParent(transform);
             foreach (var o in copy.GetComponentsInChildren<ParticleSystemRenderer>())
             {
+                if (Array.Exists(copy.GetComponentsInChildren<ParticleSystemRenderer>(), p => p != o && o.transform.IsChildOf(p.transform))) continue;
                 GameObject No1 = UnityEngine.Object.Instantiate(o.gameObject, transform.position, transform.rotation, Pointgavity.transform);
                 No1.transform.localScale = this.scale;
-                No1.GetComponentInChildren<ParticleSystem>().loop = true;
-                No1.GetComponentInChildren<ParticleSystem>().startColor = color;
+                foreach (var ps in No1.GetComponentsInChildren<ParticleSystem>())
+                {
+                    ps.loop = true;
+                    ps.startColor = color;
+                }
             }
         }
     }
