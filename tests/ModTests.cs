@@ -40,7 +40,7 @@ public class ModTests
         Assert.Null(dugu.UnitBase.GetComponentInChildren<EyeSpawner>());
         Assert.Equal("UNIT_MEDIEVAL_THEKING/Death", dugu.deathRef);
         var move = dugu.objectsToSpawnAsChildren[2];
-        Assert.Equal("E_寒光九州", move.GetComponent<寒光九州>().gameObject.name);
+        Assert.Equal("E_寒光九州", move.GetComponent<寒光九州>().explosion.name);
         // SetMoveConditionalValue added the IsClose condition, then changed it
         var added = move.GetComponent<ConditionalEvent>().events[0].conditions.Skip(1).Single();
         Assert.Equal((EventCondition.ConditionType.IsClose, EventCondition.ValueType.DistanceToTarget, 10f), (added.conditionType, added.valueType, added.value));

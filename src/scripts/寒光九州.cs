@@ -4,8 +4,8 @@ namespace Martial_Mod
 {
     public class 寒光九州 : MonoBehaviour
     {
-        public new GameObject gameObject;
+        public GameObject explosion;
 
-        private void DoEvent() => Object.Instantiate(gameObject, transform.root.position, Quaternion.identity);
+        private void DoEvent() => Object.Instantiate(explosion, transform.root.position, Quaternion.identity);
     }
 }

@@ -328,10 +328,9 @@ namespace Martial_Mod
             OBJLoader objLoader = new OBJLoader();
             return objLoader.Load(OBJStream, MTLStream);
         }
-        public static void SetMoveConditionalValue(this ConditionalEventInstance gameObject,EventCondition.ConditionType type, EventCondition.ValueType valuet,float value)
+        public static void SetMoveConditionalValue(this ConditionalEventInstance conditionalEventInstance,EventCondition.ConditionType type, EventCondition.ValueType valuet,float value)
         {
             注释 = "by ExampleAuthor";
-            ConditionalEventInstance conditionalEventInstance = gameObject;
             bool found = false;
             foreach (EventCondition condition in conditionalEventInstance.conditions)
             {

@@ -272,7 +272,7 @@ namespace Martial_Mod
 			unitBlueprint.objectsToSpawnAsChildren[1].GetComponent<Parry>().parryPower = float.MaxValue;
 			unitBlueprint.objectsToSpawnAsChildren[1].GetComponent<Parry>().force = 200;
 			unitBlueprint.objectsToSpawnAsChildren[1].GetComponent<DodgeMove>().forceMultiplier *= 1.5f;
-			unitBlueprint.objectsToSpawnAsChildren[2].AddComponent<寒光九州>().gameObject = Explosion;
+			unitBlueprint.objectsToSpawnAsChildren[2].AddComponent<寒光九州>().explosion = Explosion;
 			工具箱.SetMoveConditionalValue(unitBlueprint.objectsToSpawnAsChildren[2].GetComponent<ConditionalEvent>().events[0],
 			EventCondition.ConditionType.IsClose,EventCondition.ValueType.TargetLifetimePercent,0.6f);
 			工具箱.SetMoveConditionalValue(unitBlueprint.objectsToSpawnAsChildren[2].GetComponent<ConditionalEvent>().events[0],
