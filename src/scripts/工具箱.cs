@@ -86,8 +86,7 @@ namespace Martial_Mod
                 byte[] buffer = new byte[imageStream.Length];
                 imageStream.Read(buffer, 0, (int)imageStream.Length);
                 ImageConversion.LoadImage(spriteTexture, buffer);
-                Sprite grappleIcon = Sprite.Create(spriteTexture, new Rect(0, 0, spriteTexture.width, spriteTexture.height), new Vector2(0.5f, 0.5f));
-                return grappleIcon;
+                return Sprite.Create(spriteTexture, new Rect(0, 0, spriteTexture.width, spriteTexture.height), new Vector2(0.5f, 0.5f));
             }
         }
         public static void SetBlock(GameObject gameObject,float Angle,float Power,int projectiles,float time)
@@ -280,8 +279,7 @@ namespace Martial_Mod
         //Vector3运算
         public static Vector3 AddV3(Vector3 vector3,float x,float y,float z)
         {
-            Vector3 v = new Vector3(vector3.x + x, vector3.y + y, vector3.z + z);
-            return v;
+            return new Vector3(vector3.x + x, vector3.y + y, vector3.z + z);
         }
         //上色
         public static void SetColor(this GameObject gameObject, Color 颜色)
@@ -436,8 +434,7 @@ namespace Martial_Mod
         {
             public void Start()
             {
-                bool flag = base.GetComponent<MeleeWeapon>();
-                if (flag)
+                if (base.GetComponent<MeleeWeapon>())
                 {
                     MeleeWeaponSpawn meleeWeaponSpawn = base.gameObject.AddComponent<MeleeWeaponSpawn>();
                     meleeWeaponSpawn.objectToSpawn = this.objectsToSpawn[UnityEngine.Random.Range(0, this.objectsToSpawn.Count)];

@@ -15,12 +15,11 @@ namespace Martial_Mod
 
         public override void DoEffect(Transform hitTransform, Collision collision)
         {
-            bool flag = 50f >= UnityEngine.Random.Range(0f, 75f);
-            if (flag)
+            if (50f >= UnityEngine.Random.Range(0f, 75f))
             {
                 for (int i = 0; i < this.numOfSpawn; i++)
                 {
-                    UnityEngine.Object.Instantiate<GameObject>(this.spawn, collision.transform.position, Quaternion.LookRotation(UnityEngine.Random.insideUnitSphere * 1f));
+                    UnityEngine.Object.Instantiate<GameObject>(this.spawn, collision.transform.position, Quaternion.LookRotation(UnityEngine.Random.insideUnitSphere));
                 }
             }
         }

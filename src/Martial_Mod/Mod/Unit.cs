@@ -319,7 +319,7 @@ namespace Martial_Mod
 		{
 			工具箱.UnitStats(unitBlueprint,1000,1800,1.5f,2,2,50,true,"UNIT_ASIA_MONK","UNIT_ASIA_MONK",sprite1);
 			unitBlueprint.RightWeapon = "僧杖".AddObject((GameObject)SLMALoader.SDic["weapons"]["MonkStaff"],
-			sprite: ((UnitBlueprint)((Dictionary<string, Dictionary<string, object>>)SLMALoader.SDic)["blueprints"]["UNIT_ASIA_MONK"]).Entity.SpriteIcon);
+			sprite: ((UnitBlueprint)SLMALoader.SDic["blueprints"]["UNIT_ASIA_MONK"]).Entity.SpriteIcon);
 			工具箱.SetColor(unitBlueprint.RightWeapon, new Color(2,2,2), 0);
 			工具箱.SetColor(unitBlueprint.RightWeapon, new Color(0,1,3,0.1f), 2);
 			unitBlueprint.RightWeapon.AddComponent<吸血>().血 = 100f;
