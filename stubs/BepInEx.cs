@@ -16,12 +16,6 @@ namespace BepInEx
     public abstract class BaseUnityPlugin : MonoBehaviour { }
 }
 
-// Unit.cs imports this namespace, and one with no type in it is not seen from another assembly.
-namespace BepInEx.Configuration
-{
-    public class ConfigFile { }
-}
-
 namespace BepInEx.Bootstrap
 {
     public static class Chainloader

@@ -1,5 +1,4 @@
 using BepInEx;
-using BepInEx.Configuration;
 using SLMA;
 using Landfall.TABS;
 using UnityEngine;
