@@ -10,14 +10,14 @@ namespace Martial_Mod
         public Color color;
         private void Start()
         {
-            GameObject Pointgavity = new GameObject("poolp");
-            Pointgavity.transform.SetParent(transform);
+            GameObject pool = new GameObject("poolp");
+            pool.transform.SetParent(transform);
             foreach (var o in copy.GetComponentsInChildren<ParticleSystemRenderer>())
             {
                 if (Array.Exists(copy.GetComponentsInChildren<ParticleSystemRenderer>(), p => p != o && o.transform.IsChildOf(p.transform))) continue;
-                GameObject No1 = UnityEngine.Object.Instantiate(o.gameObject, transform.position, transform.rotation, Pointgavity.transform);
-                No1.transform.localScale = this.scale;
-                foreach (var ps in No1.GetComponentsInChildren<ParticleSystem>())
+                GameObject clone = UnityEngine.Object.Instantiate(o.gameObject, transform.position, transform.rotation, pool.transform);
+                clone.transform.localScale = this.scale;
+                foreach (var ps in clone.GetComponentsInChildren<ParticleSystem>())
                 {
                     ps.loop = true;
                     ps.startColor = color;
