@@ -19,9 +19,9 @@ namespace Martial_Mod
         {
             for (int r = 0; r < renderers.Length; r++)
             {
-                foreach (Material Renderer in renderers[r].materials)
+                foreach (Material material in renderers[r].materials)
                 {
-                    Renderer.color = color;
+                    material.color = color;
                 }
             }
             注释="by ExampleAuthor";
@@ -30,9 +30,9 @@ namespace Martial_Mod
         {
             for (int r = 0; r < renderers.Length; r++)
             {
-                foreach (Material Renderer in renderers[r].materials)
+                foreach (Material material in renderers[r].materials)
                 {
-                    Renderer.color = color;
+                    material.color = color;
                 }
             }
             注释 = "by ExampleAuthor";
@@ -41,9 +41,9 @@ namespace Martial_Mod
         {
             for (int r = 0; r < renderers.Length; r++)
             {
-                foreach (Material Renderer in renderers[r].materials)
+                foreach (Material material in renderers[r].materials)
                 {
-                    Renderer.color = color;
+                    material.color = color;
                 }
             }
             注释 = "by ExampleAuthor";
@@ -201,9 +201,9 @@ namespace Martial_Mod
         {
             for (int r = 0; r < renderers.Length; r++)
             {
-                foreach (Material Renderer in renderers[r].materials)
+                foreach (Material material in renderers[r].materials)
                 {
-                    Renderer.color = color;
+                    material.color = color;
                 }
 
             }
@@ -404,27 +404,27 @@ namespace Martial_Mod
                 Renderer[] componentsInChildren = base.gameObject.GetComponentsInChildren<Renderer>();
                 for (int r = 0; r < componentsInChildren.Length; r++)
                 {
-                    foreach (Material renderer in componentsInChildren[r].materials)
+                    foreach (Material material in componentsInChildren[r].materials)
                     {
-                        renderer.color = a;
+                        material.color = a;
                     }
                 }
 
                 MeshRenderer[] componentsInChildren2 = base.gameObject.GetComponentsInChildren<MeshRenderer>();
                 for (int p = 0; p < componentsInChildren2.Length; p++)
                 {
-                    foreach (Material meshRenderer in componentsInChildren2[p].materials)
+                    foreach (Material material in componentsInChildren2[p].materials)
                     {
-                        meshRenderer.color = a;
+                        material.color = a;
                     }
                 }
 
                 SkinnedMeshRenderer[] componentsInChildren3 = base.gameObject.GetComponentsInChildren<SkinnedMeshRenderer>();
                 for (int q = 0; q < componentsInChildren3.Length; q++)
                 {
-                    foreach (Material skinnedMeshRenderer in componentsInChildren3[q].materials)
+                    foreach (Material material in componentsInChildren3[q].materials)
                     {
-                        skinnedMeshRenderer.color = a;
+                        material.color = a;
                     }
                 }
             }
