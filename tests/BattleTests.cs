@@ -4,7 +4,7 @@ using Martial_Mod;
 using UnityEngine;
 using Xunit;
 
-// Issue: spawned units fight, and the mod's battle components run.
+// Spawned units fight, and the mod's battle components run.
 public class BattleTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using Martial_Mod;
 using UnityEngine;
 using Xunit;
 
-// Issue: the mod loads and builds its faction and units.
+// The mod loads and builds its faction and units.
 public class ModTests
 {
     [Fact]

@@ -8,7 +8,7 @@ using SLMAcore;
 using UnityEngine;
 using Xunit;
 
-// Issue: the Ban and Test builders, the spare battle components and the toolbox.
+// The Ban and Test builders, the battle components that no unit of the faction uses, and the toolbox.
 public class PartsTests
 {
     static readonly Faction faction = SLMATool.CreateFaction("Parts", null, null, 0);
